@@ -5,8 +5,8 @@ using System.Windows.Controls;
 using System.Windows.Media.Animation;
 using System.Windows.Navigation;
 using TSUBOSSIE_WPF;
-using TSUBOSSIE_WPF.WPF_SPORTS;
-using TSUBOSSIE_WPF.WPF_GENERIC;
+using WPF_SPORTS = TSUBOSSIE_WPF.WPF_SPORTS;
+using WPF_GENERIC = TSUBOSSIE_WPF.WPF_GENERIC;
 using TSUBOSSIE_NETstandard.GENERIC.STRING;
 
 namespace 消費カロリーから運動_WPF__20210221__
