@@ -312,22 +312,21 @@ namespace 消費カロリーから運動_WPF__20210221__
                         //目標消費カロリーとの割合----------
 
                         //安静時も含める
-                        double minpercentA = minkcalA / targetKcalMin;
-                        // The minimum burn is divided by the minimum target, and the maximum by
-                        // the maximum. Example: 200–300 kcal against a 100–1000 target gives 200%
-                        // and 30%. A zero target gives Infinity or NaN rather than an exception.
-                        double maxpercentA = maxkcalA / targetKcalMax;
+                        double minpercentA = minkcalA / targetKcalMax;
+                        // The minimum burn is divided by the maximum target, and the maximum by
+                        // the minimum. Example: 200–300 kcal against a 100–1000 target gives 20%
+                        // and 300%. A zero target gives Infinity or NaN rather than an exception.
+                        double maxpercentA = maxkcalA / targetKcalMin;
 
                         minpercentA = minpercentA * 100d;
                         maxpercentA = maxpercentA * 100d;
 
-                        // Reordered because the pairing above can give min > max, as in the
-                        // example shown as 30–200.
+                        // Reordered so that the smaller share is always shown first.
                         tthis.クkcalpercentA[i].Text = new TSUBOSSIE_NETstandard.minmaxdbl { min = Math.Min(minpercentA, maxpercentA), max = Math.Max(minpercentA, maxpercentA) }.minmax(1, "％");
                         //安静時を含めない
 
-                        double minpercentB = minkcalB / targetKcalMin;
-                        double maxpercentB = maxkcalB / targetKcalMax;
+                        double minpercentB = minkcalB / targetKcalMax;
+                        double maxpercentB = maxkcalB / targetKcalMin;
 
                         minpercentB = minpercentB * 100d;
                         maxpercentB = maxpercentB * 100d;

@@ -258,9 +258,10 @@ namespace 消費カロリーから運動_WPF__20210221__
                         // and takes .max, so the shown range is the widest the inputs allow.
                         double kcalmax = TSUBOSSIE_NETstandard.SPORTS.METSCALC.metsTOkcal(mets, hourMax, weightMax).max;
                         // The totals are increased only after each value for this row has been
-                        // computed. A row that throws earlier adds nothing.
-                        show_totalA2 += kcalmax;
-                        show_totalA += kcalmin;
+                        // computed. A row that throws earlier, or whose boxes give NaN, adds nothing.
+                        bool counted = !double.IsNaN(kcalmin) && !double.IsNaN(kcalmax);
+                        show_totalA2 += counted ? kcalmax : 0;
+                        show_totalA += counted ? kcalmin : 0;
                         tthis.クkcalA[i].Text = (
                             new TSUBOSSIE_NETstandard.minmaxdbl()
                             {
@@ -273,8 +274,8 @@ namespace 消費カロリーから運動_WPF__20210221__
                         // One MET is the resting rate, so subtracting 1 leaves only the exercise's
                         // share. For example, a 6 MET activity is counted as 5 METs here.
                         double kcalmax2 = TSUBOSSIE_NETstandard.SPORTS.METSCALC.metsTOkcal(mets - 1, hourMax, weightMax).max;
-                        show_totalB2 += kcalmax2;
-                        show_totalB += kcalmin2;
+                        show_totalB2 += counted ? kcalmax2 : 0;
+                        show_totalB += counted ? kcalmin2 : 0;
                         tthis.クkcalB[i].Text = (
                             new TSUBOSSIE_NETstandard.minmaxdbl()
                             {
