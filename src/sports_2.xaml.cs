@@ -21,12 +21,12 @@ namespace 消費カロリーから運動_WPF__20210221__
             /// </summary>
             static public void set(sports_2 tthis)
             {
-                System.Collections.Generic.IList<object> list_index_selsected = (System.Collections.Generic.IList<object>)tthis.select_sports.SelectedItems;
+                System.Collections.IList list_selected = tthis.select_sports.SelectedItems;
 
                 System.Collections.Generic.List<int> l = new System.Collections.Generic.List<int>();
                 for (int i = 0; i <= tthis.select_sports.Items.Count - 1; i++)
                 {
-                    if (list_index_selsected.Contains(tthis.select_sports.Items[i]) == true)
+                    if (list_selected.Contains(tthis.select_sports.Items[i]) == true)
                     {
                         l.Add(tthis.クsportscode[i]);
                     }
@@ -36,8 +36,8 @@ namespace 消費カロリーから運動_WPF__20210221__
 
                 // An unreadable weight is stored as NaN, the fallback passed here, rather than
                 // throwing.
-                sports_2.COMMON.weightMin = TSUBOSSIE_NETstandard.GENERIC.DOUBLE.strTOdbl((tthis.input_weightMin.Text).ToString(), double.NaN);
-                sports_2.COMMON.weightMax = TSUBOSSIE_NETstandard.GENERIC.DOUBLE.strTOdbl((tthis.input_weightMax.Text).ToString(), double.NaN);
+                sports_2.COMMON.weightMin = TSUBOSSIE_NETstandard.GENERIC.DOUBLE.strTOdbl(tthis.input_weightMin.Text, double.NaN);
+                sports_2.COMMON.weightMax = TSUBOSSIE_NETstandard.GENERIC.DOUBLE.strTOdbl(tthis.input_weightMax.Text, double.NaN);
             }
         }
         /// <summary>
@@ -269,8 +269,8 @@ namespace 消費カロリーから運動_WPF__20210221__
             /// </summary>
             static public void calc_AnseiKcal(sports_2 tthis)
             {
-                double weightMin = TSUBOSSIE_NETstandard.GENERIC.DOUBLE.strTOdbl((tthis.input_weightMin.Text).ToString(), double.NaN);
-                double weightMax = TSUBOSSIE_NETstandard.GENERIC.DOUBLE.strTOdbl((tthis.input_weightMax.Text).ToString(), double.NaN);
+                double weightMin = TSUBOSSIE_NETstandard.GENERIC.DOUBLE.strTOdbl(tthis.input_weightMin.Text, double.NaN);
+                double weightMax = TSUBOSSIE_NETstandard.GENERIC.DOUBLE.strTOdbl(tthis.input_weightMax.Text, double.NaN);
 
                 double anseiKcalMin = TSUBOSSIE_NETstandard.SPORTS.METSCALC.metsTOkcal(1d, 24d, weightMin).min;
                 double anseiKcalMax = TSUBOSSIE_NETstandard.SPORTS.METSCALC.metsTOkcal(1d, 24d, weightMax).max;
@@ -285,11 +285,11 @@ namespace 消費カロリーから運動_WPF__20210221__
             /// </summary>
             static public void calc_kcal(sports_2 tthis)
             {
-                double weightMin = TSUBOSSIE_NETstandard.GENERIC.DOUBLE.strTOdbl((tthis.input_weightMin.Text).ToString(), double.NaN);
-                double weightMax = TSUBOSSIE_NETstandard.GENERIC.DOUBLE.strTOdbl((tthis.input_weightMax.Text).ToString(), double.NaN);
+                double weightMin = TSUBOSSIE_NETstandard.GENERIC.DOUBLE.strTOdbl(tthis.input_weightMin.Text, double.NaN);
+                double weightMax = TSUBOSSIE_NETstandard.GENERIC.DOUBLE.strTOdbl(tthis.input_weightMax.Text, double.NaN);
 
-                double targetKcalMin = TSUBOSSIE_NETstandard.GENERIC.DOUBLE.strTOdbl((tthis.input_targetKcalMin.Text).ToString(), double.NaN);
-                double targetKcalMax = TSUBOSSIE_NETstandard.GENERIC.DOUBLE.strTOdbl((tthis.input_targetKcalMax.Text).ToString(), double.NaN);
+                double targetKcalMin = TSUBOSSIE_NETstandard.GENERIC.DOUBLE.strTOdbl(tthis.input_targetKcalMin.Text, double.NaN);
+                double targetKcalMax = TSUBOSSIE_NETstandard.GENERIC.DOUBLE.strTOdbl(tthis.input_targetKcalMax.Text, double.NaN);
 
                 for (int i = 0; i <= tthis.クmets.Length - 1; i++)
                 {
@@ -298,9 +298,9 @@ namespace 消費カロリーから運動_WPF__20210221__
                         //1時間あたりの消費カロリー----------
 
                         //安静時も含める
-                        double minkcalA = TSUBOSSIE_NETstandard.SPORTS.METSCALC.metsTOkcal(tthis.クmets[i] + 0d, 1, weightMin).min;
+                        double minkcalA = TSUBOSSIE_NETstandard.SPORTS.METSCALC.metsTOkcal(tthis.クmets[i], 1, weightMin).min;
                         // A uses the full mets value, which includes the resting 1 MET.
-                        double maxkcalA = TSUBOSSIE_NETstandard.SPORTS.METSCALC.metsTOkcal(tthis.クmets[i] + 0d, 1, weightMax).max;
+                        double maxkcalA = TSUBOSSIE_NETstandard.SPORTS.METSCALC.metsTOkcal(tthis.クmets[i], 1, weightMax).max;
                         //安静時を含めない
                         double minkcalB = TSUBOSSIE_NETstandard.SPORTS.METSCALC.metsTOkcal(tthis.クmets[i] - 1d, 1, weightMin).min;
                         // B subtracts the resting 1 MET. Example: 3.5 mets is counted as 2.5.

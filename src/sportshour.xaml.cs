@@ -244,10 +244,10 @@ namespace 消費カロリーから運動_WPF__20210221__
                         double mets = WPF_SPORTS.METS.codeTOmets(
                             IN, tthis.クcode[i], double.NaN);
                         // 時間。m ～ M
-                        double hourMin = TSUBOSSIE_NETstandard.GENERIC.DOUBLE.strTOdbl(tthis.クhourMin[i].Text.ToString(), double.NaN);
+                        double hourMin = TSUBOSSIE_NETstandard.GENERIC.DOUBLE.strTOdbl(tthis.クhourMin[i].Text, double.NaN);
                         // NaN is passed as the fallback value for unparsable text, so an empty or
                         // non-numeric box does not stop the loop here.
-                        double hourMax = TSUBOSSIE_NETstandard.GENERIC.DOUBLE.strTOdbl(tthis.クhourMax[i].Text.ToString(), double.NaN);
+                        double hourMax = TSUBOSSIE_NETstandard.GENERIC.DOUBLE.strTOdbl(tthis.クhourMax[i].Text, double.NaN);
                         
                         // 安静時消費カロリーを含める
                         double weightMin = sports_2.COMMON.weightMin;
