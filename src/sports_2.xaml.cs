@@ -164,8 +164,6 @@ namespace 消費カロリーから運動_WPF__20210221__
             // that line blank instead of dropping the row.
             System.Collections.Generic.Dictionary<int, string> codeTOkind1_dictionary = TSUBOSSIE_WPF.WPF_SPORTS.METS.codeTOkind_dictionary(domain, true);
             System.Collections.Generic.Dictionary<int, string> codeTOkind2_dictionary = TSUBOSSIE_WPF.WPF_SPORTS.METS.codeTOkind_dictionary(domain, false);
-            // Same call as the one above, fetched again for the row loop.
-            System.Collections.Generic.Dictionary<int, double> metscode_mets = TSUBOSSIE_WPF.WPF_SPORTS.METS.codeTOmets_dictionary(domain, null);
 
             // Cleared so that item positions start at zero, matching クsportscode.
             this.select_sports.Items.Clear();
@@ -192,7 +190,7 @@ namespace 消費カロリーから運動_WPF__20210221__
                     {
                         kcalhours_met.Width = 200d;
                         kcalhours_met.Orientation = System.Windows.Controls.Orientation.Vertical;
-                        kcalhours_met.Children.Add(new System.Windows.Controls.TextBlock { Text = metscode_mets[this.クsportscode[i]].ToString() + "Mets", TextWrapping = System.Windows.TextWrapping.Wrap });
+                        kcalhours_met.Children.Add(new System.Windows.Controls.TextBlock { Text = metscode_mets_dictionary[this.クsportscode[i]].ToString() + "Mets", TextWrapping = System.Windows.TextWrapping.Wrap });
                     }
                     catch
                     {
@@ -203,7 +201,7 @@ namespace 消費カロリーから運動_WPF__20210221__
                     try
                     {
                         //mets
-                        this.クmets[i] = metscode_mets[this.クsportscode[i]];
+                        this.クmets[i] = metscode_mets_dictionary[this.クsportscode[i]];
 
                         // "？？？" is shown until calc_kcal fills in real values.
                         this.クkcalhourA[i] = new System.Windows.Controls.TextBlock
